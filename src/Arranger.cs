@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// Lays out the children in the editor every frame: child i goes to (x, y, z) times i.
+/// </summary>
+[ExecuteInEditMode]
+public class Arranger : MonoBehaviour
+{
+    public float x;
+    public float y;
+    public float z = 5;
+
+    public void Arrange()
+    {
+        Transform child;
+        for( int i = 0 ; i < transform.childCount ; ++i )
+        {
+            child = transform.GetChild(i);
+            child.transform.localPosition = new Vector3( x * i, y * i, z * i );
+        }
+    }
+
+    void Start()
+    {
+        // In play mode only the component is removed, so the layout stays fixed.
+        if( Application.isPlaying )
+        {
+            Destroy( this );
+        }
+    }
+
+    void Update()
+    {
+        Arrange();
+    }
+}

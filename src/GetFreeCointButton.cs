@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using ZenmerexGames;
+
+public class GetFreeCointButton : MonoBehaviour,IPointerClickHandler
+{
+
+	public void OnPointerClick (PointerEventData eventData)
+	{
+		// The coin is added in the callback, not on click.
+		Singleton<VideoAdHandler>.instance.ShowAdvertisement (() => {
+			Singleton<GameData>.instance.totalCoins++;
+		});
+	}
+}
