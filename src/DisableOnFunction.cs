@@ -4,17 +4,18 @@ using System;
 using Random = System.Random;
 
 /// <summary>
-/// Both methods have empty bodies, so button events wired to them change nothing.
+/// Button events hide this GameObject with Disable and show it again with Enable.
 /// </summary>
 public class DisableOnFunction : MonoBehaviour
 {
 
     public void Disable()
     {
+        gameObject.SetActive(false);
     }
 
     public void Enable()
     {
-
+        gameObject.SetActive(true);
     }
 }

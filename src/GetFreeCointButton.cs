@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using ZenmerexGames;
+using WelbeVel;
 
 public class GetFreeCointButton : MonoBehaviour,IPointerClickHandler
 {
