@@ -61,8 +61,8 @@ public class Scene
 		hud = Child(root, "GameHud").AddComponent<GameHud>();
 		GameObject parkTimer = Child(hud.gameObject, "ParkTimer", typeof(Image));
 		hud.parkTimer = parkTimer.AddComponent<ParkTimer>();
-		hud.parkTimer.timeSprites = new[] { Sprite("3"), Sprite("2"), Sprite("1"), Sprite("Parked") };
-		hud.parkTimer.wrongParking = Sprite("WrongParking");
+		hud.parkTimer.timeSprites = new[] { Blank("3"), Blank("2"), Blank("1"), Blank("Parked") };
+		hud.parkTimer.wrongParking = Blank("WrongParking");
 		hud.timerUI = Child(hud.gameObject, "Timer").AddComponent<TimerUI>();
 		hud.timerUI.text = hud.timerUI.gameObject.AddComponent<Text>();
 		hud.objectiveText = Child(hud.gameObject, "Objective").AddComponent<Text>();
@@ -89,7 +89,7 @@ public class Scene
 		root.SetActive(true);
 	}
 
-	static Sprite Sprite(string name)
+	static Sprite Blank(string name)
 	{
 		return new Sprite { name = name };
 	}
