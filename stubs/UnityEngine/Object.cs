@@ -49,13 +49,7 @@ namespace UnityEngine
 			GameObject clone = Clone(source, null, map);
 			foreach (KeyValuePair<Object, Object> pair in map)
 			{
-				foreach (FieldInfo field in pair.Key.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
-				{
-					if (!field.IsDefined(typeof(NonSerializedAttribute)) && !typeof(Delegate).IsAssignableFrom(field.FieldType))
-					{
-						field.SetValue(pair.Value, Copy(field.GetValue(pair.Key), map));
-					}
-				}
+				CopyFields(pair.Key, pair.Value, map);
 				GameObject go = pair.Key as GameObject;
 				if (go != null)
 				{
@@ -107,13 +101,24 @@ namespace UnityEngine
 			if (value != null && value.GetType().IsClass && value.GetType().IsDefined(typeof(SerializableAttribute)) && value.GetType().Assembly == typeof(Object).Assembly)
 			{
 				object copy = Activator.CreateInstance(value.GetType());
-				foreach (FieldInfo field in value.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
-				{
-					field.SetValue(copy, Copy(field.GetValue(value), map));
-				}
+				CopyFields(value, copy, map);
 				return copy;
 			}
 			return value;
+		}
+
+		/// <summary>
+		/// Copies the fields that Unity serializes: public ones, neither NonSerialized nor delegates.
+		/// </summary>
+		static void CopyFields(object from, object to, Dictionary<Object, Object> map)
+		{
+			foreach (FieldInfo field in from.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+			{
+				if (!field.IsDefined(typeof(NonSerializedAttribute)) && !typeof(Delegate).IsAssignableFrom(field.FieldType))
+				{
+					field.SetValue(to, Copy(field.GetValue(from), map));
+				}
+			}
 		}
 
 		public static void Destroy(Object obj)
