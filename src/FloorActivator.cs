@@ -34,12 +34,12 @@ public class FloorActivator : MonoBehaviour
 	}
 	
     /// <summary>
-    /// Disabling the component does not stop trigger messages, so this runs even after Start has
+    /// Disabling the component does not stop trigger messages, so this checks that Start has not
     /// turned the component off.
     /// </summary>
     private void OnTriggerEnter(Collider collision)
     {
-        if(collision.tag == "Car")
+        if(this.enabled && collision.tag == "Car")
         {
             switch (FloorToActivate)
             {

@@ -144,7 +144,10 @@ public class Mission : MonoBehaviour
 			// fixed to the trailer's rigidbody; otherwise any earlier joint is removed.
 			if (missionSettings[currentParkSpotIndex - 1].parkspot.inTrailer)
 			{
-				carJoint = currentCar.gameObject.AddComponent<FixedJoint>();
+				if (carJoint == null)
+				{
+					carJoint = currentCar.gameObject.AddComponent<FixedJoint>();
+				}
 				carJoint.connectedBody = trailerController.Rigid;
 			}
 			else

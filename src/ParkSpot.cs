@@ -75,7 +75,7 @@ public class ParkSpot : MonoBehaviour
 
 	protected virtual void OnTriggerExit(Collider other)
 	{
-		if (other.tag == "Car")
+		if (other.tag == "Car" || other.tag == "Truck")
 		{
 			GameHud.instance.SetSpotfinder(true);
 			GameHud.instance.ToggleCameraHelp(false);

@@ -24,6 +24,14 @@ public class MissionTests : EngineTest
 		float carTime = scene.mission.parkSpotsInfo[0].time;
 		Assert.Equal(120 - scene.hud.timerUI.time, carTime, 3);
 
+		ParkSpot truckSpot = scene.mission.currentParkSpot;
+		Scene.Park(truckSpot, truck.GetComponent<Collider>(), trailer.GetComponent<Collider>());
+		Assert.True(scene.hud.parkTimer.isCounting);
+		truckSpot.gameObject.SendMessage("OnTriggerExit", truck.GetComponent<Collider>());
+		Assert.False(scene.hud.parkTimer.isCounting);
+		Assert.True(scene.hud.spotFinder.gameObject.activeSelf);
+		Assert.True(truckSpot.ParkingText.activeSelf);
+
 		scene.ParkInCurrentSpot(truck.GetComponent<Collider>(), trailer.GetComponent<Collider>());
 		Assert.Equal("2/2", scene.hud.objectiveText.text);
 		Assert.True(scene.mission.parkSpotsInfo[1].time > carTime);
