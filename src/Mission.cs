@@ -75,12 +75,12 @@ public class Mission : MonoBehaviour
 		{
 			Destroy(GameManager.instance.currentCar.gameObject);
 		}
-		currentTruck = Instantiate(GameData.instance.cars[GameData.instance.currentCarNumber], truckSpawnPoint.transform.position, truckSpawnPoint.transform.rotation) as CarPlayer;
+		currentTruck = Instantiate(GameData.instance.cars[GameData.instance.currentCarNumber], truckSpawnPoint.transform.position, truckSpawnPoint.transform.rotation);
 		GameManager.instance.currentTruck = currentTruck;
 		currentTruck.GetComponent<TrailerSpawner>().SpawnTrailer();
 		trailerController = currentTruck.trailer.GetComponent<TrailerController>();
 
-		GameObject go = Instantiate(currentTruck.gameObject.GetComponent<ShopItem>().car, spawnPoint.transform.position, spawnPoint.transform.rotation) as GameObject;
+		GameObject go = Instantiate(currentTruck.gameObject.GetComponent<ShopItem>().car, spawnPoint.transform.position, spawnPoint.transform.rotation);
 		currentCar = go.GetComponent<CarPlayer>();
 
 		// Must run after trailerController is set and before spots are toggled, because it

@@ -7,7 +7,7 @@ public class TrailerSpawner : MonoBehaviour
 
 	public void SpawnTrailer()
 	{
-		GameObject trailerObj = (GameObject) GameObject.Instantiate(trailer, spawnPoint.position, transform.rotation);
+		GameObject trailerObj = GameObject.Instantiate(trailer, spawnPoint.position, transform.rotation);
 
 		// Attach object with a joint
 		HingeJoint myJoint = GetComponent<HingeJoint>();
