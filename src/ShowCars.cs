@@ -39,12 +39,11 @@ public class ShowCars : MonoBehaviour
 
     private void HideCars()
     {
-        Transform[] myCars = this.myCars;
-        for (int i = 0; i < myCars.Length; i++)
+        for (int i = 0; i < this.myCars.Length; i++)
         {
-            Transform transform = myCars[i];
-            transform.position = base.transform.position;
-            transform.gameObject.SetActive(false);
+            Transform car = this.myCars[i];
+            car.position = this.transform.position;
+            car.gameObject.SetActive(false);
         }
     }
 }
