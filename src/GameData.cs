@@ -81,8 +81,8 @@ public class GameData : Singleton<GameData>
 
 	private void GetFreeCoints()
 	{
-		// FILETIME ticks are 100 ns, so 600000000 is one minute; times 60 times 24 gives one day.
-		if (freeCoinsDate + (600000000L * 60 * 24) < DateTime.Now.ToFileTime ()) {
+		// FILETIME ticks are 100 ns, the same as TimeSpan's ticks.
+		if (freeCoinsDate + TimeSpan.TicksPerDay < DateTime.Now.ToFileTime ()) {
 			freeCoinsDate = DateTime.Now.ToFileTime ();
 			PlayerPrefs.SetString ("freeCoinsDate", freeCoinsDate.ToString ());
 			// Tops up to 5 if below, otherwise adds 5 only while under 80, so the daily grant
@@ -99,7 +99,7 @@ public class GameData : Singleton<GameData>
 	{
 		// True when at least one hour has passed since the last single free coin and the balance
 		// is under 80.
-		if (randomCoinDate + (600000000L * 60) < DateTime.Now.ToFileTime () && totalCoins < 80) {
+		if (randomCoinDate + TimeSpan.TicksPerHour < DateTime.Now.ToFileTime () && totalCoins < 80) {
 			return true;
 		} else {
 			return false;
