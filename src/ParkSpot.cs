@@ -135,8 +135,6 @@ public class ParkSpot : MonoBehaviour
 
 		ParkingText.SetActive(false);
 
-		AxisCarController car = GameManager.instance.currentCar.axisCarController;
-
 		if (timer != null)
 		{
 			timer.gameObject.SetActive(true);
